@@ -14,26 +14,26 @@ public static class Scenes {
 		SelectionController menu = Make("SelectionController").AddComponent<SelectionController>();
 		menu.gameObject.AddComponent<AudioSource>();
 		Make("SwipeManager").AddComponent<SwipeManager>();
-		menu.showRoom = Make("ShowRoom", null, false);
+		menu.showRoom = Make("showRoom", null, false);
 		GameObject ground = Make("Ground", menu.showRoom);
 		ground.AddComponent<GroundRotate>();
-		menu.vehicle = new[] { Make("Bike0", ground), Make("Bike1", ground, false), Make("Bike2", ground, false) };
-		menu.mainPanel = Make("MainPanel");
-		menu.selectionPanel = Make("SelectionPanel", null, false);
-		menu.modePanel = Make("ModePanel", null, false);
-		menu.transitionPanel = Make("TransitionPanel", null, false);
+		menu.vehicle = new[] { Make("vehicle0", ground), Make("vehicle1", ground, false), Make("vehicle2", ground, false) };
+		menu.mainPanel = Make("mainPanel");
+		menu.selectionPanel = Make("selectionPanel", null, false);
+		menu.modePanel = Make("modePanel", null, false);
+		menu.transitionPanel = Make("transitionPanel", null, false);
 		menu.transitionPanel.AddComponent<Animator>();
-		menu.loadingPanel = Make("LoadingPanel", null, false);
-		menu.noCashPanel = Make("NoCashPanel", null, false);
+		menu.loadingPanel = Make("loadingPanel", null, false);
+		menu.noCashPanel = Make("noCashPanel", null, false);
 		menu.noCashPanel.AddComponent<Animator>();
-		menu.lockImage = Make("LockImage", menu.selectionPanel, false);
-		menu.lockBtn = Make("LockButton", menu.selectionPanel, false);
+		menu.lockImage = Make("lockImage", menu.selectionPanel, false);
+		menu.lockBtn = Make("lockBtn", menu.selectionPanel, false);
 		Make("Price", menu.lockBtn).AddComponent<Text>();
-		menu.selectBtn = Make("SelectButton", menu.selectionPanel);
-		menu.noCashText = Make("NoCashText", menu.noCashPanel);
-		menu.noInternetText = Make("NoInternetText", menu.noCashPanel, false);
-		menu.totalCash = Make("TotalCash").AddComponent<Text>();
-		menu.slider = Make("LoadingBar", menu.loadingPanel).AddComponent<Image>();
+		menu.selectBtn = Make("selectBtn", menu.selectionPanel);
+		menu.noCashText = Make("noCashText", menu.noCashPanel);
+		menu.noInternetText = Make("noInternetText", menu.noCashPanel, false);
+		menu.totalCash = Make("totalCash").AddComponent<Text>();
+		menu.slider = Make("slider", menu.loadingPanel).AddComponent<Image>();
 		menu.click = new AudioClip { name = "click" };
 		return menu;
 	}
@@ -46,29 +46,29 @@ public static class Scenes {
 	public static GameController Race() {
 		GameController race = Make("GameController").AddComponent<GameController>();
 		race.audioSource = race.gameObject.AddComponent<AudioSource>();
-		race.freeCam = Make("FreeCamera");
+		race.freeCam = Make("freeCam");
 		race.freeCam.AddComponent<SmoothFollow>();
-		race.challengeCam = Make("ChallengeCamera");
+		race.challengeCam = Make("challengeCam");
 		race.challengeCam.AddComponent<CameraMovement>();
 
 		race.vehicle = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
-			race.vehicle[i] = Rider("Bike" + i, 0f);
+			race.vehicle[i] = Rider("vehicle" + i, 0f);
 			RMCRealisticMotorcycleController bike = race.vehicle[i].AddComponent<RMCRealisticMotorcycleController>();
 			bike.acceleration = 200f;
 			bike.maxSpeed = 400f;
 		}
 
-		race.enviroment = new[] { Make("RaceTrack"), Make("Hills"), Make("City"), Make("FreeRideArea", null, false) };
+		race.enviroment = new[] { Make("enviroment0"), Make("enviroment1"), Make("enviroment2"), Make("enviroment3", null, false) };
 		Trigger("Turn", race.enviroment[0], 900f, 200f);
 		Trigger("Turn", race.enviroment[0], 1600f, 200f);
 		Trigger("LevelEnd", race.enviroment[0], trackLength, 10f);
-		race.particleEffect = Make("WinParticles", null, false);
-		race.aiParticleEffect = Make("RiderParticles");
+		race.particleEffect = Make("particleEffect", null, false);
+		race.aiParticleEffect = Make("aiParticleEffect");
 
 		race.aiAgent = new GameObject[4];
 		for (int i = 0; i < 4; i++) {
-			race.aiAgent[i] = Rider("Rider" + i, i < 3 ? 4f : -4f);
+			race.aiAgent[i] = Rider("aiAgent" + i, i < 3 ? 4f : -4f);
 			race.aiAgent[i].AddComponent<bezierMove>();
 			if (i < 3) {
 				race.aiAgent[i].AddComponent<AISpeedController>();
@@ -77,14 +77,14 @@ public static class Scenes {
 			}
 		}
 
-		race.levelWin = Make("LevelWinPanel", null, false);
-		race.levelFail = Make("LevelFailPanel", null, false);
-		race.levelPause = Make("PausePanel", null, false);
-		race.loading = Make("LoadingPanel", null, false);
-		race.slider = Make("LoadingBar", race.loading).AddComponent<Image>();
-		race.movementButton = Make("MovementButtons", null, false);
-		race.speedButton = Make("SpeedButtons");
-		race.countDown = Make("CountDown", null, false);
+		race.levelWin = Make("levelWin", null, false);
+		race.levelFail = Make("levelFail", null, false);
+		race.levelPause = Make("levelPause", null, false);
+		race.loading = Make("loading", null, false);
+		race.slider = Make("slider", race.loading).AddComponent<Image>();
+		race.movementButton = Make("movementButton", null, false);
+		race.speedButton = Make("speedButton");
+		race.countDown = Make("countDown", null, false);
 		race.clip = new AudioClip { name = "win" };
 		race.click = new AudioClip { name = "click" };
 		race.coin = new AudioClip { name = "coin" };

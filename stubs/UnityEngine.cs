@@ -19,9 +19,9 @@ namespace UnityEngine {
 	public class Object {
 		public string name;
 
+		// Only whole objects are destroyed here, at the end of the frame.
 		public static void Destroy(Object obj) {
-			GameObject gameObject = obj as GameObject ?? (obj as Component)?.gameObject;
-			if (gameObject != null) {
+			if (obj is GameObject gameObject) {
 				gameObject.destroyed = true;
 			}
 		}
@@ -366,6 +366,7 @@ namespace UnityEngine {
 				}
 			}
 			Triggers();
+			behaviours.RemoveAll(b => !b.started);
 			Send(behaviours, "Update");
 			foreach (Routine routine in routines.ToList()) {
 				if (!routine.owner.gameObject.activeInHierarchy) {
