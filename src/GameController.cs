@@ -197,7 +197,9 @@ public class GameController : MonoBehaviour {
     public void OnLevelWin() {
         finish = true;
         // currentAIBike is set only by SetVehicle in challenge mode.
-        currentAIBike.GetComponent<AISpeedController>().KillSound(true);
+        if (currentMode == 1) {
+            currentAIBike.GetComponent<AISpeedController>().KillSound(true);
+        }
         currentBike.GetComponent<RMCRealisticMotorcycleController>().KillSound(true);
         particleEffect.SetActive(true);
         audioSource.PlayOneShot(clip);

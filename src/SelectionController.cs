@@ -58,13 +58,12 @@ public class SelectionController : MonoBehaviour {
 	}
 
 	void Update() {
-		// The swipe directions are mapped across: a Right swipe sets GroundRotate.left and a Left
-		// swipe sets GroundRotate.right.
+		// A Right swipe sets GroundRotate.right and a Left swipe sets GroundRotate.left.
 		if (SwipeManager.Instance.IsSwiping (SwipeDirection.Right)) {
-			GroundRotate.left = true;
+			GroundRotate.right = true;
 		}
 		else if (SwipeManager.Instance.IsSwiping (SwipeDirection.Left)) {
-			GroundRotate.right = true;
+			GroundRotate.left = true;
 		}
 	}
 		

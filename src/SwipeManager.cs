@@ -48,12 +48,12 @@ public class SwipeManager : MonoBehaviour {
 
 			if (Input.GetMouseButtonUp (0)) {
 				// Start minus end: a pointer moving right gives negative x and is reported as
-				// Left.
+				// Right.
 				Vector2 deltaSwipe = touchPosition - Input.mousePosition;
 
 				// Pixel thresholds that must be strictly exceeded: 100 horizontal, 50 vertical.
 				if (Mathf.Abs (deltaSwipe.x) > swipeResistanceX) {
-					Direction |= (deltaSwipe.x < 0) ? SwipeDirection.Left : SwipeDirection.Right;
+					Direction |= (deltaSwipe.x < 0) ? SwipeDirection.Right : SwipeDirection.Left;
 				}
 
 				if (Mathf.Abs (deltaSwipe.y) > swipeResistanceY) {

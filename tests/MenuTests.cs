@@ -24,7 +24,9 @@ public class MenuTests {
 
 	[Fact]
 	public void HorizontalSwipeTurnsGroundAQuarterEased() {
-		Session session = new Session().Do("Play", "wait 1", "swipe 150 0", "wait 1");
+		Session session = new Session().Do("Play", "wait 1", "swipe 150 0");
+		Assert.Equal(SwipeDirection.Right, SwipeManager.Instance.Direction);
+		session.Do("wait 1");
 		Transform ground = session.host.menu.showRoom.transform.GetChild(0);
 		Assert.InRange(Host.Yaw(ground), -80f, -30f);
 		session.Do("wait 5");

@@ -98,6 +98,11 @@ public class RaceTests {
 		Assert.False(race.levelFail.activeSelf);
 		session.Do("MainMenu", "wait 1.5");
 		Assert.Equal("2,500", session.host.menu.totalCash.text);
+
+		race = Session.Race(0).Do("OnLevelWin").host.race;
+		Assert.True(race.freeCam.GetComponent<SmoothFollow>().stop);
+		Assert.Equal(2500, PlayerPrefs.GetInt("total_cash"));
+		Assert.Equal(1, PlayerPrefs.GetInt("games_played"));
 	}
 
 	[Fact]

@@ -129,7 +129,7 @@ namespace AdColony
 		/// <summary>
 		/// Alert push notification type
 		/// </summary>
-		Alert = 3
+		Alert = 4
 	};
 
 	/// <summary>
