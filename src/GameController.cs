@@ -82,7 +82,7 @@ public class GameController : MonoBehaviour {
             // The countdown coroutine sets start after 3.5 seconds, so the race cannot begin
             // before it ends.
             StartCoroutine(ShowCountDown());
-            ChallenegMode();
+            ChallengeMode();
         } else if (currentMode == 0) {
             aiParticleEffect.SetActive(false);
             start = true;
@@ -90,7 +90,7 @@ public class GameController : MonoBehaviour {
         }
     }
 
-    void ChallenegMode() {
+    void ChallengeMode() {
         freeCam.SetActive(false);
 
         if (controller != null) {
